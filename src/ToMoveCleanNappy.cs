@@ -102,6 +102,8 @@ public class ToMoveCleanNappy : MonoBehaviour
 	/// </summary>
 	public void HeadActivation()
 	{
+		// Enabled first: its OnEnable hides the head and hints that are shown below.
+		character.GetComponent<NewAnimationController>().enabled = true;
 		NewAnimationController.instance.head.SetActive(value: true);
 		fingerUp.SetActive(value: true);
 		NewAnimationController.instance.StartCoroutine("StartStopFingerUp");
