@@ -33,6 +33,14 @@ namespace UnityEngine
             return copy.GetComponent(original.GetType()) as T;
         }
 
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            var found = new List<T>();
+            foreach (Component c in World.components)
+                if (c is T && !c.destroyed && !c.owner.prefab && c.gameObject.activeInHierarchy) found.Add(c as T);
+            return found.ToArray();
+        }
+
         static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
         public static bool operator ==(Object a, Object b)
         {
@@ -102,6 +110,13 @@ namespace UnityEngine
         {
             foreach (Component c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
             return null;
+        }
+
+        public T[] GetComponents<T>()
+        {
+            var found = new List<T>();
+            foreach (Component c in components) if (!c.destroyed && c is T) found.Add((T)(object)c);
+            return found.ToArray();
         }
 
         public static GameObject Find(string name)

@@ -39,7 +39,7 @@ namespace UnityEngine
 
         public static void Register(string sceneName, Action builder) { World.scenes[sceneName] = builder; }
 
-        /// <summary>Loads a registered scene at once: its objects get Awake and OnEnable; Start comes with the next frame.</summary>
+        /// <summary>Loads a registered scene and runs that first frame: Awake and OnEnable for its objects, then Start.</summary>
         public static void Load(string sceneName)
         {
             World.pendingLoad = sceneName;

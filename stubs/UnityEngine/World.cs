@@ -261,8 +261,10 @@ namespace UnityEngine
         {
             frame++;
             time += DeltaTime;
+            Action[] queued = nextFrame.ToArray();
+            nextFrame.Clear();
             if (pendingLoad != null) LoadPending();
-            foreach (Action a in nextFrame.ToArray()) { nextFrame.Remove(a); a(); }
+            foreach (Action a in queued) a();
             foreach (MonoBehaviour m in Live()) Starting(m);
             Pointer();
             foreach (MonoBehaviour m in Live())
