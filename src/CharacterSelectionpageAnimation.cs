@@ -518,9 +518,10 @@ public class CharacterSelectionpageAnimation : MonoBehaviour {
 		idleAnimationControl = true;
 		controlSwipe = true;
 		StopCoroutine ("AnimationController");
-		// The head must be visible before the HeadTouch frames play. It is hidden again in
-		// OnEnable and at the end of the sequence.
-		head.SetActive (true);
+		// The head must be visible before the HeadTouch frames play, but not while another
+		// sequence ignores this press. It is hidden again in OnEnable and at the end of the sequence.
+		if (!controlCharacterAnimation)
+			head.SetActive (true);
 		Play (AnimationType.HeadTouch);
 		StartCoroutine (AnimationController ());
 	}
