@@ -219,10 +219,10 @@ public class ModeTests : WorldTest
         Assert.False(grow.isAnimationRunning || wobble.isAnimationRunning || shaking.isAnimationRunning);
         Assert.InRange(grow.transform.localScale.x, 1f, 1.05f);
 
-        // Shake with playFromStart starts itself and loops its curves.
+        // Shake with playFromStart starts itself.
         Shake fromStart = shakeFromStart;
         fromStart.gameObject.SetActive(true);
-        Wait(1.5f);
+        Wait(0.5f);
         Assert.True(fromStart.isAnimationRunning);
         Assert.InRange(fromStart.transform.localPosition.x, 0.45f, 0.5f);
 

@@ -30,6 +30,7 @@ public static class Scenes
     public static void Open(string scene)
     {
         Launch();
+        Player.Run(0.1f);
         Player.Load(scene);
     }
 

@@ -264,7 +264,9 @@ namespace UnityEngine
             Action[] queued = nextFrame.ToArray();
             nextFrame.Clear();
             if (pendingLoad != null) LoadPending();
-            foreach (Action a in queued) a();
+            foreach (Action a in queued)
+                try { a(); }
+                catch (Exception e) { Player.Fail(null, "callback", e); }
             foreach (MonoBehaviour m in Live()) Starting(m);
             Pointer();
             foreach (MonoBehaviour m in Live())
