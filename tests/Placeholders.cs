@@ -1,3 +1,2 @@
-public static class NappyScene { public static void Build() { } }
 public static class SleepScene { public static void Build() { } }
 public static class ToyScene { public static void Build() { } }
