@@ -235,8 +235,10 @@ namespace UnityEngine
             Action builder;
             if (!scenes.TryGetValue(name, out builder))
                 throw new InvalidOperationException("Scene '" + name + "' is not registered with Player.Register.");
-            foreach (GameObject g in objects.ToArray())
-                if (!g.destroyed && !g.prefab && g.transform.parentTransform == null && !g.keep) DestroyNow(g);
+            var roots = objects.Where(g => !g.destroyed && !g.prefab && g.transform.parentTransform == null && !g.keep).ToList();
+            // As in Unity, every unloaded object gets OnDisable before any of them is destroyed.
+            foreach (GameObject g in roots) g.SetActive(false);
+            foreach (GameObject g in roots) DestroyNow(g);
             Build(name, builder);
         }
 
