@@ -216,7 +216,6 @@ namespace UnityEngine
         {
             foreach (Coroutine c in coroutines.ToArray()) if (ReferenceEquals(c.routine, routine)) World.Finish(c);
         }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) World.Finish(routine); }
         public void StopAllCoroutines()
         {
             foreach (Coroutine c in coroutines.ToArray()) World.Finish(c);

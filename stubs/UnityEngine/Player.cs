@@ -26,11 +26,7 @@ namespace UnityEngine
             Input.keys.Clear();
             Input.down = Input.up = Input.held = false;
             Random.rng = new System.Random(0);
-            Resetting?.Invoke();
         }
-
-        /// <summary>Called by Reset, for the stand-ins of outside libraries.</summary>
-        public static event Action Resetting;
 
         /// <summary>Runs an action at the start of the next frame, for the stand-ins of outside services.</summary>
         public static void NextFrame(Action action) { World.nextFrame.Add(action); }

@@ -20,7 +20,6 @@ namespace GoogleMobileAds.Api
     {
         /// <summary>Set by a test to make every later request fail with this message.</summary>
         public static string FailureMessage;
-        static AdRequest() { Player.Resetting += () => FailureMessage = null; }
 
         public class Builder
         {
