@@ -202,27 +202,12 @@ public class FeedTests : WorldTest
     [Fact]
     public void F7_ButtonsStopFeedSoundsStoreTheModeAndLoadThePreloader()
     {
-        Scenes.Launch();
-        Wait(0.1f);
-        var buttons = new (System.Action<FeedModeController> click, GameManager.ModeSelection mode, string next)[]
+        PressModeButtons("Feed", typeof(FeedModeController), () => SoundManager.instance.FeedSceneEatFoodSound(), "feedSceneEatFood_Clip", new[]
         {
-            (c => c.BackButton(), GameManager.ModeSelection.ModeBack, "ModeSelection"),
-            (c => c.PlayingModeButton(), GameManager.ModeSelection.PlayingMode, "Toy"),
-            (c => c.SleepingModeButton(), GameManager.ModeSelection.SleepingMode, "Sleep"),
-            (c => c.NappyChangeModeButton(), GameManager.ModeSelection.NappyMode, "Nappy"),
-        };
-        foreach (var b in buttons)
-        {
-            Player.Load("Feed");
-            SoundManager.instance.FeedSceneEatFoodSound();
-            b.click(FeedModeController.instance);
-            Assert.False(Sound.Playing("feedSceneEatFood_Clip"));
-            Assert.Equal(b.mode, GameManager.instance.modeSelection);
-            Player.Step(2);
-            Assert.Equal("Preloader", Player.Scene);
-            Player.Step();
-            Assert.Equal(b.next, Player.Scene);
-            if (b.next == "Sleep") Assert.Same(SoundManager.instance.bgAudio[4], Sound.Music.clip);
-        }
+            ("BackButton", GameManager.ModeSelection.ModeBack, "ModeSelection", -1, true),
+            ("PlayingModeButton", GameManager.ModeSelection.PlayingMode, "Toy", -1, true),
+            ("SleepingModeButton", GameManager.ModeSelection.SleepingMode, "Sleep", 4, true),
+            ("NappyChangeModeButton", GameManager.ModeSelection.NappyMode, "Nappy", -1, true),
+        });
     }
 }

@@ -119,28 +119,13 @@ public class NappyTests : WorldTest
     [Fact]
     public void N4_ButtonsStoreTheModeAndLoadThePreloader()
     {
-        Scenes.Launch();
-        Player.Run(0.1f);
-        var buttons = new (string click, GameManager.ModeSelection mode, string next)[]
+        PressModeButtons("Nappy", typeof(NappyScreenController), () => { }, "nappyChangeCrySound_Clip", new[]
         {
-            ("BackButton", GameManager.ModeSelection.ModeBack, "ModeSelection"),
-            ("PlayingModeButton", GameManager.ModeSelection.PlayingMode, "Toy"),
-            ("SleepingModeButton", GameManager.ModeSelection.SleepingMode, "Sleep"),
-            ("NappyChangeModeButton", GameManager.ModeSelection.NappyMode, "Nappy"),
-            ("FeedChangeModeButton", GameManager.ModeSelection.FeedingMode, "Feed"),
-        };
-        foreach (var b in buttons)
-        {
-            Player.Load("Nappy");
-            Assert.True(Sound.Playing("nappyChangeCrySound_Clip"));
-            typeof(NappyScreenController).GetMethod(b.click).Invoke(Object.FindObjectsOfType<NappyScreenController>()[0], null);
-            Assert.False(Sound.Playing("nappyChangeCrySound_Clip"));
-            Assert.Equal(b.mode, GameManager.instance.modeSelection);
-            Player.Step(2);
-            Assert.Equal("Preloader", Player.Scene);
-            Player.Step();
-            Assert.Equal(b.next, Player.Scene);
-            if (b.next == "Sleep") Assert.Same(SoundManager.instance.bgAudio[3], Sound.Music.clip);
-        }
+            ("BackButton", GameManager.ModeSelection.ModeBack, "ModeSelection", -1, true),
+            ("PlayingModeButton", GameManager.ModeSelection.PlayingMode, "Toy", -1, true),
+            ("SleepingModeButton", GameManager.ModeSelection.SleepingMode, "Sleep", 3, true),
+            ("NappyChangeModeButton", GameManager.ModeSelection.NappyMode, "Nappy", -1, true),
+            ("FeedChangeModeButton", GameManager.ModeSelection.FeedingMode, "Feed", -1, true),
+        });
     }
 }

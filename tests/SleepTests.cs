@@ -115,28 +115,13 @@ public class SleepTests : WorldTest
     [Fact]
     public void S4_ButtonsStoreTheModeAndLoadThePreloader()
     {
-        Scenes.Launch();
-        Player.Run(0.1f);
-        var buttons = new (string click, GameManager.ModeSelection mode, string next, int clip)[]
+        PressModeButtons("Sleep", typeof(SleepingModeController), () => SoundManager.instance.SleepSceneSnoreSound(), "sleepSceneSnore_Clip", new[]
         {
-            ("BackButton", GameManager.ModeSelection.ModeBack, "ModeSelection", 1),
-            ("PlayingModeButton", GameManager.ModeSelection.PlayingMode, "Toy", 1),
-            ("SleepingModeButton", GameManager.ModeSelection.SleepingMode, "Sleep", 4),
-            ("NappyChangeModeButton", GameManager.ModeSelection.NappyMode, "Nappy", 1),
-            ("FeedChangeModeButton", GameManager.ModeSelection.FeedingMode, "Feed", 1),
-        };
-        foreach (var b in buttons)
-        {
-            Player.Load("Sleep");
-            SoundManager.instance.SleepSceneSnoreSound();
-            typeof(SleepingModeController).GetMethod(b.click).Invoke(Object.FindObjectsOfType<SleepingModeController>()[0], null);
-            Assert.Equal(b.click != "SleepingModeButton", !Sound.Playing("sleepSceneSnore_Clip"));
-            Assert.Same(SoundManager.instance.bgAudio[b.clip], Sound.Music.clip);
-            Assert.Equal(b.mode, GameManager.instance.modeSelection);
-            Player.Step(2);
-            Assert.Equal("Preloader", Player.Scene);
-            Player.Step();
-            Assert.Equal(b.next, Player.Scene);
-        }
+            ("BackButton", GameManager.ModeSelection.ModeBack, "ModeSelection", 1, true),
+            ("PlayingModeButton", GameManager.ModeSelection.PlayingMode, "Toy", 1, true),
+            ("SleepingModeButton", GameManager.ModeSelection.SleepingMode, "Sleep", 4, false),
+            ("NappyChangeModeButton", GameManager.ModeSelection.NappyMode, "Nappy", 1, true),
+            ("FeedChangeModeButton", GameManager.ModeSelection.FeedingMode, "Feed", 1, true),
+        });
     }
 }

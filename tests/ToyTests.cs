@@ -218,29 +218,13 @@ public class ToyTests : WorldTest
     [Fact]
     public void T8_ButtonsStoreTheModeAndLoadThePreloader()
     {
-        Scenes.Launch();
-        Player.Run(0.1f);
-        var buttons = new (string click, GameManager.ModeSelection mode, string next, int clip)[]
+        PressModeButtons("Toy", typeof(PlayingModeController), () => SoundManager.instance.ToySceneBunnySound(), "toySceneBunny_Clip", new[]
         {
-            ("BackButton", GameManager.ModeSelection.ModeBack, "ModeSelection", 1),
-            ("PlayingModeButton", GameManager.ModeSelection.PlayingMode, "Toy", 1),
-            ("SleepingModeButton", GameManager.ModeSelection.SleepingMode, "Sleep", 4),
-            ("NappyChangeModeButton", GameManager.ModeSelection.NappyMode, "Nappy", 1),
-            ("FeedChangeModeButton", GameManager.ModeSelection.FeedingMode, "Feed", 1),
-        };
-        foreach (var b in buttons)
-        {
-            Player.Load("Toy");
-            SoundManager.instance.StartShakingSound();
-            typeof(PlayingModeController).GetMethod(b.click).Invoke(PlayingModeController.instance, null);
-            Assert.Same(SoundManager.instance.bgAudio[b.clip], Sound.Music.clip);
-            Assert.Equal(b.mode, GameManager.instance.modeSelection);
-            Player.Step(2);
-            Assert.Equal("Preloader", Player.Scene);
-            Player.Step();
-            Assert.Equal(b.next, Player.Scene);
-            Player.Run(1.2f);
-            Assert.False(Sound.Playing("shakingSound_AudioClip"));
-        }
+            ("BackButton", GameManager.ModeSelection.ModeBack, "ModeSelection", 1, true),
+            ("PlayingModeButton", GameManager.ModeSelection.PlayingMode, "Toy", 1, false),
+            ("SleepingModeButton", GameManager.ModeSelection.SleepingMode, "Sleep", 4, true),
+            ("NappyChangeModeButton", GameManager.ModeSelection.NappyMode, "Nappy", 1, true),
+            ("FeedChangeModeButton", GameManager.ModeSelection.FeedingMode, "Feed", 1, true),
+        });
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
@@ -93,4 +94,29 @@ public abstract class WorldTest : IDisposable
     }
 
     protected static void Wait(float seconds) { Player.Run(seconds); }
+
+    /// <summary>
+    /// Presses each button of a mode scene's controller on a fresh load of that scene: the scene's
+    /// sound stops where the row says so, the mode is stored, the background clip is the row's
+    /// (-1: unchanged), and the Preloader leads to the next scene.
+    /// </summary>
+    protected static void PressModeButtons(string scene, System.Type controller, Action start, string clip, (string click, GameManager.ModeSelection mode, string next, int music, bool stops)[] buttons)
+    {
+        Scenes.Launch();
+        Wait(0.1f);
+        foreach (var b in buttons)
+        {
+            Player.Load(scene);
+            AudioClip before = Sound.Music.clip;
+            start();
+            controller.GetMethod(b.click).Invoke(UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().First(m => m.GetType() == controller), null);
+            Assert.Equal(b.stops, !Sound.Playing(clip));
+            Assert.Same(b.music < 0 ? before : SoundManager.instance.bgAudio[b.music], Sound.Music.clip);
+            Assert.Equal(b.mode, GameManager.instance.modeSelection);
+            Player.Step(2);
+            Assert.Equal("Preloader", Player.Scene);
+            Player.Step();
+            Assert.Equal(b.next, Player.Scene);
+        }
+    }
 }
