@@ -6,7 +6,8 @@ using UnityEngine.UI;
 
 static class Program
 {
-    const string Home = "NewBornBabyCare";
+    // The example never leaves for the home scene again, so its name here is free.
+    const string Home = "Home";
 
     static GameObject Node(string name, GameObject parent = null)
     {
