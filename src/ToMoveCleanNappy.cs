@@ -102,8 +102,10 @@ public class ToMoveCleanNappy : MonoBehaviour
 	/// </summary>
 	public void HeadActivation()
 	{
-		// Enabled first: its OnEnable hides the head and hints that are shown below.
+		// Enabled first: its OnEnable hides the head and hints that are shown below. The take-off
+		// swipes stop here, so a wrong-way swipe cannot rerun a take-off step.
 		character.GetComponent<NewAnimationController>().enabled = true;
+		character.GetComponent<InputManager>().enabled = false;
 		NewAnimationController.instance.head.SetActive(value: true);
 		fingerUp.SetActive(value: true);
 		NewAnimationController.instance.StartCoroutine("StartStopFingerUp");

@@ -83,6 +83,7 @@ public class NappyTests : WorldTest
         Assert.False(GameObject.Find("CleanNappy").GetComponent<SpriteRenderer>().enabled);
         Assert.NotNull(GameObject.Find("Head"));
         Assert.Equal("characterSpr", BabySprite);
+        Swipe(Bottom, new Vector2(0, -1.5f));
 
         var phases = new (Vector2 from, Vector2 by, string frames)[]
         {
