@@ -45,10 +45,6 @@ public class iTween : MonoBehaviour
 
     static void Launch(GameObject target, Kind kind, Hashtable args)
     {
-        // As in iTween, a new tween replaces a running one of the same kind on that object.
-        foreach (iTween old in running.ToArray())
-            if (old == null) running.Remove(old);
-            else if (old.gameObject == target && old.kind == kind) { old.enabled = false; Destroy(old); running.Remove(old); }
         iTween t = target.AddComponent<iTween>();
         running.Add(t);
         t.kind = kind;
@@ -64,6 +60,11 @@ public class iTween : MonoBehaviour
 
     void Begin()
     {
+        // As in iTween, a tween that begins, after its delay, replaces one of the same kind on that
+        // object that has begun.
+        foreach (iTween old in running.ToArray())
+            if (old == null) running.Remove(old);
+            else if (old != this && old.begun && old.gameObject == gameObject && old.kind == kind) { old.enabled = false; Destroy(old); running.Remove(old); }
         begun = true;
         Vector3 p = transform.position;
         if (kind == Kind.Move)

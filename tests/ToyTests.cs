@@ -92,7 +92,9 @@ public class ToyTests : WorldTest
         Assert.True(Shown("Clown(Clone)"));
         Assert.False(Shown("BoxFront"));
         Assert.True(Sound.Playing("toySceneFrightened_Clip"));
-        Player.Run(2.5f);
+        Player.Run(1f);
+        Assert.Equal(new Vector3(-2.39f, -4.15f, -2), At("BoxCover"));
+        Player.Run(1.5f);
         Assert.False(Shown("BoxFront"));
         Player.Run(0.4f);
         Assert.True(Shown("BoxFront"));

@@ -168,7 +168,7 @@ namespace UnityEngine
             AnimationClip c = clips[current];
             float before = elapsed;
             elapsed += dt;
-            if (elapsed >= c.length) current = null;
+            if (elapsed + 1e-6f >= c.length) current = null;
             foreach (AnimationEvent e in c.events.ToArray())
                 if ((e.time > before || before == 0) && e.time <= elapsed + 1e-6f) gameObject.SendMessage(e.functionName);
         }
