@@ -157,10 +157,10 @@ public class BabyAnimation : MonoBehaviour {
                         yield return new WaitForSeconds(BABY_IDLE_BIBSPRITE_ANIMATION_DELAY);
                         baby_Character.GetComponent<SpriteRenderer>().sprite = babyIdleBibSprite[i];
                         // Replays frames 0 and 1 twice more (i drops to -1, then 0), then once
-                        // restarts from frame 0 after frame 8, so a 10-frame set shows 6 + 9 +
-                        // remaining frames per pass.
+                        // restarts from frame 0 after frame 8, so a 10-frame set shows 6 + 7 + 10
+                        // frames per pass.
                         if (i == 1 && counter <2) { counter++; i -= 2; }
-                        if(i==8 && counter1<1) { counter1++; i -= 8; }
+                        if(i==8 && counter1<1) { counter1++; i -= 9; }
                     }
                 }
                 baby_Character.GetComponent<SpriteRenderer>().sprite = defaultBabySprite;

@@ -33,6 +33,7 @@ public class BabyBibMove : MonoBehaviour {
         babybib.GetComponent<Collider2D>().enabled = true;
         GetComponent<Animation>().Play("BabyBibAnimation");
 
+        babyBibOutline.SetActive(true);
         babyBibOutline.GetComponent<Animation>().Play("BabyOutlineAnimation");
 
         // Remembered each enable as the return point for a drop that misses the baby.

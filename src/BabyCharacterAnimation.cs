@@ -63,11 +63,11 @@ public class BabyCharacterAnimation : MonoBehaviour {
 
 		StartCoroutine (DelayFingerTime ());
 		animationType = BabyAnimation.IdleSleepingAnimation;
-		StartCoroutine (AnimationController ());
 		controlIdleSleepingAnimation = false;
 		controlBabyColdAnimation = false;
 		controlBabyBedAnimation = false;
 		controlBabyWakeUpAnimation = false;
+		StartCoroutine (AnimationController ());
 
 	}
 	// Update is called once per frame

@@ -106,11 +106,12 @@ public class BedMove : MonoBehaviour {
 
            					 	currentSwipe.Normalize();
 				    	     duration = endTime - startTime;
-	                         // Speed is screen pixels per second since the press, e.g. 120 pixels
-	                         // over 0.4 seconds gives 300.
+	                         // Speed is screen pixels per second since the press or the last
+	                         // segment, e.g. 120 pixels over 0.4 seconds gives 300.
 	                         speed = distance / duration;
 
 				   		    firstPressPos=secondPressPos;
+				   		    startTime=endTime;
 				    	     Debug.Log("Speed:..............."+speed);
 					    // After normalizing, y is always within -1 to 1, so direction is chosen by
 					    // the sign of x alone.

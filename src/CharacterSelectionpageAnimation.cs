@@ -65,7 +65,8 @@ public class CharacterSelectionpageAnimation : MonoBehaviour {
 	public float characterSummerSaultSpriteDelay;
 	public float characterHeadTouchSpriteDelay;
 	/// <summary>
-	/// Reset to 2 in OnEnable, so the Inspector value is overwritten.
+	/// Reset to 2 in OnEnable, so the Inspector value is overwritten. A drag of this many pixels or
+	/// fewer is a click, not a swipe.
 	/// </summary>
 	public float swipeLimit;
 	/// <summary>
@@ -120,11 +121,12 @@ public class CharacterSelectionpageAnimation : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Each time the page is shown, the head overlay is hidden, input is unlocked and the finger
-	/// hint starts again.
+	/// Each time the page is shown, the head overlay and the hand are hidden, input is unlocked and
+	/// the finger hint starts again.
 	/// </summary>
 	void OnEnable(){
 		head.SetActive (false);
+		babyHand.SetActive (false);
 		idleAnimationControl = false;
 		controlSwipe = false;
 		controlCharacterAnimation = false;
@@ -148,10 +150,11 @@ public class CharacterSelectionpageAnimation : MonoBehaviour {
 			if (controlSwipe == false) { 
 				secondPressPos = new Vector2 (Input.mousePosition.x, Input.mousePosition.y);
 				currentSwipe = new Vector2 (secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+				if (currentSwipe.magnitude <= swipeLimit)
+					return;
 				// After normalising, each component lies in -1..1. With swipeLimit 2 the range
 				// tests always pass, so only the signs matter. For example, a drag of (30, 40)
-				// becomes (0.6, 0.8) and fires both the "up" and "right" branches. A press and
-				// release at the same point gives (0, 0), and no branch fires.
+				// becomes (0.6, 0.8) and fires both the "up" and "right" branches.
 				currentSwipe.Normalize ();
 				if (currentSwipe.y > 0 && currentSwipe.x > -swipeLimit && currentSwipe.x < swipeLimit) {
 					idleAnimationControl = true;
@@ -362,8 +365,8 @@ public class CharacterSelectionpageAnimation : MonoBehaviour {
 				character.GetComponent<Image> ().overrideSprite = characterRightHandSprite [0];
 				yield return new WaitForSeconds (1.2f);
 
-				// The hand is hidden only at the end. If this coroutine is stopped early, babyHand
-				// stays active.
+				// The hand is hidden at the end; if this coroutine is stopped early, OnEnable hides it
+				// when the page is shown again.
 				babyHand.SetActive (false);
 				controlCharacterAnimation = false;
 				idleAnimationControl = false;

@@ -25,7 +25,8 @@ public class FeedModeController : MonoBehaviour
     {
         SoundManager.instance.StopAllSound();
 #if UNITY_ANDROID
-        Admob.Instance.ShowInterstitialAd();
+        if (Admob.Instance != null)
+            Admob.Instance.ShowInterstitialAd();
 #endif
         SoundManager.instance.ButtonTapAudioPlay();
         GameManager.instance.modeSelection = GameManager.ModeSelection.ModeBack;
@@ -37,7 +38,8 @@ public class FeedModeController : MonoBehaviour
     {
         SoundManager.instance.StopFeedSceneSound();
 #if UNITY_ANDROID
-        Admob.Instance.ShowInterstitialAd();
+        if (Admob.Instance != null)
+            Admob.Instance.ShowInterstitialAd();
 #endif
         SoundManager.instance.ButtonTapAudioPlay();
         GameManager.instance.modeSelection = GameManager.ModeSelection.PlayingMode;
@@ -49,7 +51,8 @@ public class FeedModeController : MonoBehaviour
         SoundManager.instance.StopFeedSceneSound();
         SoundManager.instance.ChangeBackgroundAudio(4);
 #if UNITY_ANDROID
-        Admob.Instance.ShowInterstitialAd();
+        if (Admob.Instance != null)
+            Admob.Instance.ShowInterstitialAd();
 #endif
         SoundManager.instance.ButtonTapAudioPlay();
         GameManager.instance.modeSelection = GameManager.ModeSelection.SleepingMode;
@@ -60,7 +63,8 @@ public class FeedModeController : MonoBehaviour
     {
         SoundManager.instance.StopFeedSceneSound();
 #if UNITY_ANDROID
-        Admob.Instance.ShowInterstitialAd();
+        if (Admob.Instance != null)
+            Admob.Instance.ShowInterstitialAd();
 #endif
         SoundManager.instance.ButtonTapAudioPlay();
         GameManager.instance.modeSelection = GameManager.ModeSelection.NappyMode;

@@ -110,11 +110,12 @@ public class FingerPointingDirection : MonoBehaviour {
 		// MoveFrom jumps to finalFingerPos and tweens back to the current spot.
 		iTween.MoveFrom (finger,iTween.Hash("position",finalFingerPos,"time",0.3f,"easeType","Linear"));
 		yield return new WaitForSeconds (0.1f);
-		// Started 0.1 s into the first tween, so the two MoveFrom calls overlap on the same
-		// object.
+		// Started 0.1 s into the first tween, which it replaces; it ends before the finger hides,
+		// and the finger goes back to where this pass began.
 		iTween.MoveFrom (finger,iTween.Hash("position",newPos,"time",0.3f,"easeType","Linear"));
-		yield return new WaitForSeconds (0.2f);
+		yield return new WaitForSeconds (0.3f);
 		finger.SetActive (false);
+		finger.transform.position = newPos;
 		yield return new WaitForSeconds (2f);
 		StartCoroutine ("Wipe");
 	}

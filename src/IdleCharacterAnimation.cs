@@ -157,10 +157,9 @@ public class IdleCharacterAnimation : MonoBehaviour
 				currentSwipe=new Vector2 (secondPressPos.x-firstPressPos.x,secondPressPos.y-firstPressPos.y);
 				// After Normalize both components lie in [-1, 1], so the ±10 bounds always pass
 				// and only the signs matter. Any movement at all counts as a swipe, e.g. (3, 4)
-				// becomes (0.6, 0.8) and matches both the up and the right branch.
+				// becomes (0.6, 0.8) and matches the up branch.
 				currentSwipe.Normalize();
-				// Several of these branches can fire on one release, each starting another
-				// BabySwipeAnimation; there is no else between them.
+				// One release starts one BabySwipeAnimation at most, even for a diagonal drag.
 				if(currentSwipe.y>0 && currentSwipe.x>-10 && currentSwipe.x<10)
 				{
 					hitcolliders=true;
@@ -169,7 +168,7 @@ public class IdleCharacterAnimation : MonoBehaviour
 					StartCoroutine("BabySwipeAnimation");
 
 				}
-				if(currentSwipe.y<0 && currentSwipe.x>-10 && currentSwipe.x<10)
+				else if(currentSwipe.y<0 && currentSwipe.x>-10 && currentSwipe.x<10)
 				{
 
 					hitcolliders=true;
@@ -177,14 +176,14 @@ public class IdleCharacterAnimation : MonoBehaviour
 				PlayingModeController.instance.controlBouncingBall=true;
 					StartCoroutine("BabySwipeAnimation");
 				}
-				if(currentSwipe.x<0 && currentSwipe.y>-10 && currentSwipe.y<10)
+				else if(currentSwipe.x<0 && currentSwipe.y>-10 && currentSwipe.y<10)
 				{
 					hitcolliders=true;
 					controlSwipe=true;
 				PlayingModeController.instance.controlBouncingBall=true;
 					StartCoroutine("BabySwipeAnimation");
 				}
-				if(currentSwipe.x>0 && currentSwipe.y>-10 && currentSwipe.y<10)
+				else if(currentSwipe.x>0 && currentSwipe.y>-10 && currentSwipe.y<10)
 				{
 					hitcolliders=true;
 					controlSwipe=true;
@@ -242,8 +241,7 @@ public class IdleCharacterAnimation : MonoBehaviour
 			characterType[0].GetComponent<SpriteRenderer>().sprite=characterIdleSprite[5];
 			yield return new WaitForSeconds(characterIdleSpriteDelay);
 			characterType[0].GetComponent<SpriteRenderer>().sprite=characterIdleSprite[0];
-			// Also clears the busy flag every cycle, which re-enables taps after
-			// EnableDisableGameobject set it.
+			// Also clears the busy flag every cycle.
 			hitcolliders=false;
 
 			yield return new WaitForSeconds(2.0f);
@@ -372,9 +370,12 @@ public class IdleCharacterAnimation : MonoBehaviour
 	public void EnableDisableGameobject(bool status)
 	{
 		idleAnimationControl=!status;
-		// Started without stopping any running copy, so repeated calls can leave several idle
-		// loops writing the sprite.
-		StartCoroutine("BabyIdleAnimation");
+		// Whatever writes the sprite stops first, so one idle loop at most runs, and only while the
+		// animated baby is shown.
+		StopAllCoroutines();
+		controlSwipe=!status;
+		if(status)
+			StartCoroutine("BabyIdleAnimation");
 		characterType[0].GetComponent<SpriteRenderer>().enabled=status;
         touchCollider.SetActive(status);
         forTriggeringAnimation.SetActive(!status);

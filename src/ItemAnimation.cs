@@ -41,6 +41,7 @@ public class ItemAnimation : MonoBehaviour
     public void StopShrinkNGrow()
     {
         StopCoroutine("ShrinkNGrowCor");
+        isAnimationRunning = false;
     }
 
     public void Wobble()
@@ -52,6 +53,7 @@ public class ItemAnimation : MonoBehaviour
     public void StopWobble()
     {
         StopCoroutine("WobbleCor");
+        isAnimationRunning = false;
     }
 
     public void Shake()
@@ -63,6 +65,7 @@ public class ItemAnimation : MonoBehaviour
     public void StopShake()
     {
         StopCoroutine("ShakeCor");
+        isAnimationRunning = false;
     }
 
     IEnumerator ShrinkNGrowCor()
@@ -90,7 +93,7 @@ public class ItemAnimation : MonoBehaviour
                 newScale = new Vector3(
                 baseScale.x + animationCurveX.Evaluate(Time.time - currentTime),
                 baseScale.y + animationCurveY.Evaluate(Time.time - currentTime),
-                baseScale.z + animationCurveY.Evaluate(Time.time - currentTime));
+                baseScale.z + animationCurveZ.Evaluate(Time.time - currentTime));
                 transform.localScale = newScale;
                 yield return 0;
             }

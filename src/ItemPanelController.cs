@@ -20,6 +20,7 @@ public class ItemPanelController : MonoBehaviour
 	}
 	public static ItemPanelController instance;
 	public ItemType itemType;
+	Vector3 panelTarget;
 	void Awake ()
 	{
 		instance = this;
@@ -52,18 +53,18 @@ public class ItemPanelController : MonoBehaviour
         }
     }
     /// <summary>
-    /// Same step as the sprite movers, applied to the UI panel's local position; it ends only on an
-    /// exact match with endPos.
+    /// Same step as the sprite movers, applied to the UI panel's local position; it ends on an
+    /// exact match with endPos, or when a later slide to another target has started.
     /// </summary>
     public IEnumerator LerpingPosition (GameObject obj, Vector3 endPos, float time)
 	{
 		float elapsedTime = 0;
 		Vector3 startPos = obj.GetComponent<RectTransform> ().transform.localPosition;
-
+		panelTarget = endPos;
 
 		yield return new WaitForSeconds (0.1f);
 
-		while (obj.GetComponent<RectTransform> ().transform.localPosition != endPos) {
+		while (panelTarget == endPos && obj.GetComponent<RectTransform> ().transform.localPosition != endPos) {
 			obj.GetComponent<RectTransform> ().transform.localPosition = Vector3.Lerp (startPos, endPos, (elapsedTime / time));
 			elapsedTime += Time.deltaTime;
 

@@ -100,12 +100,12 @@ public class MilkSpoonMove : MonoBehaviour
 
 	void OnTriggerEnter2D (Collider2D coll)
 	{
-		// Touching the container only fills the spoon; nothing goes to the bottle until it touches
-		// BottleContainer.
+		// Touching the container only fills the spoon; nothing goes to the bottle until a filled
+		// spoon touches BottleContainer.
 		if (coll.gameObject.name == "MilkContainer") {
 			spoonMilk.SetActive (true);
         }
-		if (coll.gameObject.name == "BottleContainer") {
+		if (coll.gameObject.name == "BottleContainer" && spoonMilk.activeSelf) {
 
 			// Dragging stops at the bottle, so the spoon runs its drop sequence without following
 			// the pointer.

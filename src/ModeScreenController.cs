@@ -30,7 +30,8 @@ public class ModeScreenController : MonoBehaviour {
     {
         // The banner is hidden before leaving for the home scene. Mode buttons instead show an
         // interstitial.
-        Admob.Instance.HideBannerAd();
+        if (Admob.Instance != null)
+            Admob.Instance.HideBannerAd();
         SoundManager.instance.ButtonTapAudioPlay();
         Application.LoadLevelAsync("NewBornBabyCare");
         SoundManager.instance.ChangeBackgroundAudio(0);
@@ -38,7 +39,8 @@ public class ModeScreenController : MonoBehaviour {
 
     public void FeedingModeButtonClick()
     {
-        Admob.Instance.ShowInterstitialAd();
+        if (Admob.Instance != null)
+            Admob.Instance.ShowInterstitialAd();
         SoundManager.instance.ButtonTapAudioPlay();
         // The mode is stored on GameManager before loading, so the Preloader scene can read which
         // mode was chosen.
@@ -49,7 +51,8 @@ public class ModeScreenController : MonoBehaviour {
 
     public void NappyModeButtonClick()
     {
-        Admob.Instance.ShowInterstitialAd();
+        if (Admob.Instance != null)
+            Admob.Instance.ShowInterstitialAd();
         SoundManager.instance.ButtonTapAudioPlay();
         GameManager.instance.modeSelection = GameManager.ModeSelection.NappyMode;
         Application.LoadLevelAsync("Preloader");
@@ -57,7 +60,8 @@ public class ModeScreenController : MonoBehaviour {
 
     public void SleepModeButtonClick()
     {
-        Admob.Instance.ShowInterstitialAd();
+        if (Admob.Instance != null)
+            Admob.Instance.ShowInterstitialAd();
         SoundManager.instance.ButtonTapAudioPlay();
         GameManager.instance.modeSelection = GameManager.ModeSelection.SleepingMode;
         Application.LoadLevelAsync("Preloader");
@@ -67,7 +71,8 @@ public class ModeScreenController : MonoBehaviour {
 
     public void PlayModeButtonClick()
     {
-        Admob.Instance.ShowInterstitialAd();
+        if (Admob.Instance != null)
+            Admob.Instance.ShowInterstitialAd();
         SoundManager.instance.ButtonTapAudioPlay();
         GameManager.instance.modeSelection = GameManager.ModeSelection.PlayingMode;
         Application.LoadLevelAsync("Preloader");

@@ -7,8 +7,7 @@ public class NappyScreenController : MonoBehaviour
 {
 	private void OnEnable()
 	{
-		// The null check guards only the banner; the button handlers below call Admob.Instance
-		// directly.
+		// With no Admob instance, no banner shows; the button handlers skip their ads the same way.
 		if (Admob.Instance != null)
 		{
 			Admob.Instance.ShowBannerAd();
@@ -27,7 +26,8 @@ public class NappyScreenController : MonoBehaviour
 	{
 		SoundManager.instance.StopAllSound();
 		SoundManager.instance.NappyChangeStopCrySound();
-		Admob.Instance.ShowInterstitialAd();
+		if (Admob.Instance != null)
+			Admob.Instance.ShowInterstitialAd();
 		SoundManager.instance.ButtonTapAudioPlay();
 		GameManager.instance.modeSelection = GameManager.ModeSelection.ModeBack;
 		StartCoroutine("LoadFeedScreen");
@@ -38,7 +38,8 @@ public class NappyScreenController : MonoBehaviour
 		SoundManager.instance.NappyChangeStopCrySound();
 		SoundManager.instance.StopNappySceneSound();
 		SoundManager.instance.StopSleepSceneSound();
-		Admob.Instance.ShowInterstitialAd();
+		if (Admob.Instance != null)
+			Admob.Instance.ShowInterstitialAd();
 		SoundManager.instance.ButtonTapAudioPlay();
 		GameManager.instance.modeSelection = GameManager.ModeSelection.PlayingMode;
 		StartCoroutine("LoadFeedScreen");
@@ -51,7 +52,8 @@ public class NappyScreenController : MonoBehaviour
 		SoundManager.instance.StopSleepSceneSound();
 		// Only the sleeping mode switches background audio before leaving.
 		SoundManager.instance.ChangeBackgroundAudio(3);
-		Admob.Instance.ShowInterstitialAd();
+		if (Admob.Instance != null)
+			Admob.Instance.ShowInterstitialAd();
 		SoundManager.instance.ButtonTapAudioPlay();
 		GameManager.instance.modeSelection = GameManager.ModeSelection.SleepingMode;
 		StartCoroutine("LoadFeedScreen");
@@ -61,7 +63,8 @@ public class NappyScreenController : MonoBehaviour
 	{
 		SoundManager.instance.NappyChangeStopCrySound();
 		SoundManager.instance.StopSleepSceneSound();
-		Admob.Instance.ShowInterstitialAd();
+		if (Admob.Instance != null)
+			Admob.Instance.ShowInterstitialAd();
 		SoundManager.instance.ButtonTapAudioPlay();
 		GameManager.instance.modeSelection = GameManager.ModeSelection.NappyMode;
 		StartCoroutine("LoadFeedScreen");
@@ -72,7 +75,8 @@ public class NappyScreenController : MonoBehaviour
 		SoundManager.instance.NappyChangeStopCrySound();
 		SoundManager.instance.StopNappySceneSound();
 		SoundManager.instance.StopSleepSceneSound();
-		Admob.Instance.ShowInterstitialAd();
+		if (Admob.Instance != null)
+			Admob.Instance.ShowInterstitialAd();
 		SoundManager.instance.ButtonTapAudioPlay();
 		GameManager.instance.modeSelection = GameManager.ModeSelection.FeedingMode;
 		StartCoroutine("LoadFeedScreen");

@@ -30,8 +30,7 @@ public class PlayingModeController : MonoBehaviour
 	{
 		BallModeController.instance.rigid.isKinematic=true;
 		controlBouncingBall=false;
-		// Only this call is null-checked; the button handlers call Admob.Instance directly and
-		// throw if it is missing.
+		// With no Admob instance, no banner shows; the button handlers skip their ads the same way.
 		if(Admob.Instance!=null)
 		{
 			Admob.Instance.ShowBannerAd();
@@ -49,7 +48,8 @@ public class PlayingModeController : MonoBehaviour
 	{
 		SoundManager.instance.StopAllSound();
 		SoundManager.instance.StopShakingSound();
-		Admob.Instance.ShowInterstitialAd();
+		if(Admob.Instance!=null)
+			Admob.Instance.ShowInterstitialAd();
 		SoundManager.instance.ButtonTapAudioPlay();
 		// The mode must be stored before the scene load starts, because the loaded scene runs
 		// after this object is gone.
@@ -59,7 +59,8 @@ public class PlayingModeController : MonoBehaviour
 	}
 	public void PlayingModeButton()
 	{
-		Admob.Instance.ShowInterstitialAd();
+		if(Admob.Instance!=null)
+			Admob.Instance.ShowInterstitialAd();
 		SoundManager.instance.StopShakingSound();
 		SoundManager.instance.ButtonTapAudioPlay();
 		GameManager.instance.modeSelection=GameManager.ModeSelection.PlayingMode;
@@ -71,7 +72,8 @@ public class PlayingModeController : MonoBehaviour
 		SoundManager.instance.StopToySceneSound();
 		SoundManager.instance.StopShakingSound();
 		SoundManager.instance.ChangeBackgroundAudio(4);
-		Admob.Instance.ShowInterstitialAd();
+		if(Admob.Instance!=null)
+			Admob.Instance.ShowInterstitialAd();
 		SoundManager.instance.ButtonTapAudioPlay();
 		GameManager.instance.modeSelection=GameManager.ModeSelection.SleepingMode;
 		StartCoroutine("LoadFeedScreen");
@@ -80,7 +82,8 @@ public class PlayingModeController : MonoBehaviour
 	{
 		SoundManager.instance.StopToySceneSound();
 		SoundManager.instance.StopShakingSound();
-		Admob.Instance.ShowInterstitialAd();
+		if(Admob.Instance!=null)
+			Admob.Instance.ShowInterstitialAd();
 		SoundManager.instance.ButtonTapAudioPlay();
 		GameManager.instance.modeSelection=GameManager.ModeSelection.NappyMode;
 		SoundManager.instance.ChangeBackgroundAudio(1);
@@ -90,7 +93,8 @@ public class PlayingModeController : MonoBehaviour
 	{
 		SoundManager.instance.StopToySceneSound();
 		SoundManager.instance.StopShakingSound();
-		Admob.Instance.ShowInterstitialAd();
+		if(Admob.Instance!=null)
+			Admob.Instance.ShowInterstitialAd();
 		SoundManager.instance.ButtonTapAudioPlay();
 		GameManager.instance.modeSelection=GameManager.ModeSelection.FeedingMode;
 		SoundManager.instance.ChangeBackgroundAudio(1);

@@ -21,7 +21,8 @@ public class SleepingModeController : MonoBehaviour {
     public void BackButton(){
         // Back stops every sound, not just the sleep-scene ones.
         SoundManager.instance.StopAllSound ();
-        Admob.Instance.ShowInterstitialAd ();
+        if (Admob.Instance != null)
+            Admob.Instance.ShowInterstitialAd ();
         SoundManager.instance.ButtonTapAudioPlay ();
         GameManager.instance.modeSelection = GameManager.ModeSelection.ModeBack;
         SoundManager.instance.ChangeBackgroundAudio (1);
@@ -31,7 +32,8 @@ public class SleepingModeController : MonoBehaviour {
 
     public void PlayingModeButton(){
         SoundManager.instance.StopSleepSceneSound ();
-        Admob.Instance.ShowInterstitialAd ();
+        if (Admob.Instance != null)
+            Admob.Instance.ShowInterstitialAd ();
         SoundManager.instance.ButtonTapAudioPlay ();
         GameManager.instance.modeSelection = GameManager.ModeSelection.PlayingMode;
         SoundManager.instance.ChangeBackgroundAudio (1);
@@ -42,7 +44,8 @@ public class SleepingModeController : MonoBehaviour {
         // Unlike the other buttons, this one leaves the sleep-scene sounds playing and switches
         // the background to track 4 instead of 1.
         SoundManager.instance.ChangeBackgroundAudio (4);
-        Admob.Instance.ShowInterstitialAd ();
+        if (Admob.Instance != null)
+            Admob.Instance.ShowInterstitialAd ();
         SoundManager.instance.ButtonTapAudioPlay ();
         GameManager.instance.modeSelection = GameManager.ModeSelection.SleepingMode;
         StartCoroutine (LoadFeedScreen ());
@@ -50,7 +53,8 @@ public class SleepingModeController : MonoBehaviour {
 
     public void NappyChangeModeButton(){
         SoundManager.instance.StopSleepSceneSound ();
-        Admob.Instance.ShowInterstitialAd ();
+        if (Admob.Instance != null)
+            Admob.Instance.ShowInterstitialAd ();
         SoundManager.instance.ButtonTapAudioPlay ();
         GameManager.instance.modeSelection = GameManager.ModeSelection.NappyMode;
         SoundManager.instance.ChangeBackgroundAudio (1);
@@ -59,7 +63,8 @@ public class SleepingModeController : MonoBehaviour {
 
     public void FeedChangeModeButton(){
         SoundManager.instance.StopSleepSceneSound ();
-        Admob.Instance.ShowInterstitialAd ();
+        if (Admob.Instance != null)
+            Admob.Instance.ShowInterstitialAd ();
         SoundManager.instance.ButtonTapAudioPlay ();
         GameManager.instance.modeSelection = GameManager.ModeSelection.FeedingMode;
         SoundManager.instance.ChangeBackgroundAudio (1);

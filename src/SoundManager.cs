@@ -398,7 +398,12 @@ public class SoundManager : MonoBehaviour {
             feedSceneNoToEat_Source = gameObject.AddComponent<AudioSource>();
             feedSceneNoToEat_Source.clip = feedSceneNoToEat_Clip;
 
-     
+            feedSceneWantToEat_Source = gameObject.AddComponent<AudioSource>();
+            feedSceneWantToEat_Source.clip = feedSceneWantToEat_Clip;
+
+            feedSceneFoodToDesk_Source = gameObject.AddComponent<AudioSource>();
+            feedSceneFoodToDesk_Source.clip = feedSceneFoodToDesk_Clip;
+
             feedSceneShakeBottle_Source = gameObject.AddComponent<AudioSource>();
             feedSceneShakeBottle_Source.clip = feedSceneShakeBottle_Clip;
 

@@ -93,6 +93,8 @@ public class SurpriseBoxController : MonoBehaviour
 
                 IdleCharacterAnimation.instance.StopAllCoroutines();  //Stops all Coroutings in One
                 StopCoroutine("CharacterFrightened");
+                StopCoroutine("CharacterClap");
+                StopCoroutine("CharacterSurprised");
                 IdleCharacterAnimation.instance.touchColliders.SetActive(false);
                 boxIdle.enabled = false;
                 afterLerping.transform.localScale = defaultScaleBox;
@@ -269,7 +271,7 @@ public class SurpriseBoxController : MonoBehaviour
             Instantiate(surpriseButterflies, new Vector3(0.11f, -3.2f, -0.5f), Quaternion.identity);      //Butterfly SurpriseButterflies
             Instantiate(surpriseFlowers, new Vector3(0.11f, -2.34f, -0.5f), Quaternion.identity);      //Flowers
    
-            StartCoroutine(CharacterClap());
+            StartCoroutine("CharacterClap");
 
         }
 
@@ -283,7 +285,7 @@ public class SurpriseBoxController : MonoBehaviour
 
             Instantiate(surpriseBalloons, new Vector3(0.11f, -2.7f, -0.5f), Quaternion.identity);           //Balloons
 
-            StartCoroutine(CharacterSurprised());
+            StartCoroutine("CharacterSurprised");
 
         }
 
@@ -296,7 +298,7 @@ public class SurpriseBoxController : MonoBehaviour
 
             Instantiate(surpriseBunny, new Vector3(-0.09f, -1.8f, -0.5f), Quaternion.identity);           //Bunny
 
-            StartCoroutine(CharacterClap());
+            StartCoroutine("CharacterClap");
 
         }
 
@@ -312,7 +314,7 @@ public class SurpriseBoxController : MonoBehaviour
             // s.
             FrontOfSurpriseBox.SetActive(false);
             Instantiate(surpriseClown, new Vector3(-0.02f, -2.65f, -0.5f), Quaternion.identity);    //Clown
-            StartCoroutine(CharacterFrightened());
+            StartCoroutine("CharacterFrightened");
             StartCoroutine(Delay());
    
         }

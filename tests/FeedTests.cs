@@ -57,6 +57,19 @@ public class FeedTests : WorldTest
             Assert.All(panel.foodItemButton, b => Assert.False(b.GetComponent<Button>().interactable));
             Assert.Equal(Enumerable.Range(0, 4).Select(k => k == i), panel.foodItems.Select(f => f.activeSelf));
         }
+
+        // Opened while it slides in, the panel comes to rest open, and no slide goes on driving it.
+        Player.Reset();
+        Scenes.Open("Feed");
+        Player.Tap(Bib);
+        Wait(0.8f);
+        ItemPanelController.instance.panelButton.GetComponent<ItemTouch>().PanelButtonClick();
+        Wait(1f);
+        Transform slid = ItemPanelController.instance.itemPanel.transform;
+        Assert.Equal(229, slid.localPosition.x);
+        slid.localPosition = new Vector3(200, 0, 0);
+        Player.Step();
+        Assert.Equal(200, slid.localPosition.x);
     }
 
     [Fact]

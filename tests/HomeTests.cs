@@ -142,6 +142,9 @@ public class HomeTests : WorldTest
         Assert.True(Sound.Playing("nappyChangeCrySound_Clip"));
         sound.StopAllSound();
         Assert.False(Sound.Playing("nappyChangeCrySound_Clip"));
+        sound.FeedSceneWantToEatSound();
+        sound.FeedSceneFoodToDeskSound();
+        Assert.True(Sound.Playing("feedSceneWantToEat_Clip") && Sound.Playing("feedSceneFoodToDesk_Clip"));
 
         // The background clip is swapped only while music is on.
         sound.ChangeBackgroundAudio(2);

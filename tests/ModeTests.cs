@@ -102,6 +102,14 @@ public class ModeTests : WorldTest
             Assert.False(Baby.head.activeSelf);
             Wait(3f);
         }
+        // A click with a pixel of drift is no swipe, so the button's own frames play.
+        Player.PressScreen(new Vector2(600, 300));
+        Player.MoveScreen(new Vector2(601, 301), 1);
+        Player.Release();
+        Baby.CharacterLeftLegAnimation_Button();
+        Player.Step();
+        Assert.StartsWith("characterLeftLegSprite", Shown);
+        Wait(3.5f);
         Player.Drag(new Vector2(0, -2), new Vector2(0, 2));
         Assert.StartsWith("characterSwipeSprite", Shown);
     }
@@ -218,6 +226,14 @@ public class ModeTests : WorldTest
         Wait(0.6f);
         Assert.False(grow.isAnimationRunning || wobble.isAnimationRunning || shaking.isAnimationRunning);
         Assert.InRange(grow.transform.localScale.x, 1f, 1.05f);
+
+        // A stopped animation lets the next one start.
+        grow.ShrinkNGrow();
+        Wait(0.2f);
+        grow.StopShrinkNGrow();
+        grow.Wobble();
+        Wait(0.5f);
+        Assert.Equal(Quaternion.AngleAxis(25, new Vector3(0, 0, 1)), grow.transform.localRotation);
 
         // Shake with playFromStart starts itself.
         Shake fromStart = shakeFromStart;

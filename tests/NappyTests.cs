@@ -69,6 +69,16 @@ public class NappyTests : WorldTest
         Assert.True(Sound.Playing("nappyChangeNewDiaper_Clip"));
         Assert.NotNull(GameObject.Find("CleanNappy"));
         Assert.Null(GameObject.Find("TissueBox"));
+
+        // The finger's wipe hint starts each pass from the same spot, so its stroke keeps its length.
+        FingerPointingDirection hints = FingerPointingDirection.inst;
+        hints.StopAllCoroutines();
+        hints.finalFingerPos = new Vector3(2, -2.4f, 0);
+        Vector3 rest = hints.finger.transform.position;
+        hints.StartCoroutine("Wipe");
+        Player.Run(6f);
+        Assert.False(hints.finger.activeSelf);
+        Assert.Equal(rest, hints.finger.transform.position);
     }
 
     [Fact]

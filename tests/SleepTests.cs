@@ -42,6 +42,17 @@ public class SleepTests : WorldTest
         Player.Run(0.5f);
         Assert.Equal(new Vector3(0.19f, -4.36f, 0), GameObject.Find("Blanket").transform.position);
         Assert.True(BabyCharacterAnimation.instance.controlBabyColdAnimation);
+
+        // Shown again after the yawn began, the baby plays its sleeping idle loop once more.
+        Player.Reset();
+        Scenes.Open("Sleep");
+        Player.Run(3.1f);
+        Player.Tap(Character);
+        Player.Run(0.3f);
+        GameObject.Find("Character").SetActive(false);
+        BabyCharacterAnimation.instance.gameObject.SetActive(true);
+        Player.Run(0.7f);
+        Assert.StartsWith("idleSleepAnimationSprite", BabySprite);
     }
 
     [Fact]
@@ -74,6 +85,16 @@ public class SleepTests : WorldTest
         Player.Run(3.2f);
         Assert.NotNull(GameObject.Find("Zzz"));
         Assert.True(Sound.Playing("sleepSceneSnore_Clip"));
+
+        // In one long fast back-and-forth press, each stretch is timed on its own: every one is
+        // dizzy, and none counts as a rock.
+        Player.Reset();
+        Scenes.Open("Sleep");
+        Cover();
+        Player.Press(Indicator - new Vector2(1, 0));
+        for (int stretch = 0; stretch < 24; stretch++) Player.Move(Indicator + new Vector2(stretch % 2 == 0 ? 1 : -1, 0), 4);
+        Player.Release();
+        Assert.Equal(0, BedMove.instance.bedCounter);
     }
 
     [Fact]

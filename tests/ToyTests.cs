@@ -38,6 +38,18 @@ public class ToyTests : WorldTest
         Assert.StartsWith("characterSwipeSprite", BabySprite);
         Player.Run(1f);
         Assert.StartsWith("characterIdleSprite", BabySprite);
+
+        // The ball tapped while a limb plays brings back one idle loop alone.
+        Player.Tap(RightLeg);
+        Player.Run(0.2f);
+        Player.Tap(Ball);
+        Player.Run(0.2f);
+        for (int i = 0; i < 90; i++) { Player.Step(); Assert.StartsWith("characterIdleSprite", BabySprite); }
+        // Swapped out for a toy, the baby stays busy, and a swipe does nothing.
+        IdleCharacterAnimation.instance.EnableDisableGameobject(false);
+        Player.Run(4.5f);
+        Player.Drag(new Vector2(3, 3), new Vector2(5, 3));
+        Assert.Equal("defaultSprite", BabySprite);
     }
 
     [Fact]

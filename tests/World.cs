@@ -107,6 +107,8 @@ public abstract class WorldTest : IDisposable
         foreach (var b in buttons)
         {
             Player.Load(scene);
+            // The last button is pressed with no ad object, as when the scene is run on its own.
+            if (b.Equals(buttons[buttons.Length - 1])) typeof(Admob).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             AudioClip before = Sound.Music.clip;
             start();
             controller.GetMethod(b.click).Invoke(UnityEngine.Object.FindObjectsOfType<MonoBehaviour>().First(m => m.GetType() == controller), null);
