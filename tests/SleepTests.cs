@@ -49,7 +49,7 @@ public class SleepTests : WorldTest
         Player.Run(3.1f);
         Player.Tap(Character);
         Player.Run(0.3f);
-        GameObject.Find("Character").SetActive(false);
+        BabyCharacterAnimation.instance.gameObject.SetActive(false);
         BabyCharacterAnimation.instance.gameObject.SetActive(true);
         Player.Run(0.7f);
         Assert.StartsWith("idleSleepAnimationSprite", BabySprite);
