@@ -87,7 +87,7 @@ public class NewAnimationController : MonoBehaviour
 
 	public void ActivateBottomCollider()
 	{
-		bottomCollider.SetActive(value: true);
+		bottomCollider.SetActive(true);
 	}
 
 	/// <summary>
@@ -97,14 +97,14 @@ public class NewAnimationController : MonoBehaviour
 	private void OnEnable()
 	{
 		characterClickCounter = 0;
-		smokeFadeFromNappy.SetActive(value: false);
-		head.SetActive(value: false);
-		characterCollider.SetActive(value: false);
+		smokeFadeFromNappy.SetActive(false);
+		head.SetActive(false);
+		characterCollider.SetActive(false);
 		controlCharacterReset = false;
-		mouth_Red.SetActive(value: false);
-		fingerUp.SetActive(value: false);
-		fingerLeft.SetActive(value: false);
-		fingerRight.SetActive(value: false);
+		mouth_Red.SetActive(false);
+		fingerUp.SetActive(false);
+		fingerLeft.SetActive(false);
+		fingerRight.SetActive(false);
 	}
 
 	private void Start()
@@ -146,7 +146,7 @@ public class NewAnimationController : MonoBehaviour
 					// Stopped by string name; this only stops it if the coroutine was started by
 					// name on the same instance, as HeadActivation does.
 					instance.StopCoroutine("StartStopFingerUp");
-					fingerUp.SetActive(value: false);
+					fingerUp.SetActive(false);
 					StartCoroutine("BabyAnimationPhaseOne");
 				}
 			}
@@ -158,7 +158,7 @@ public class NewAnimationController : MonoBehaviour
 					SoundManager.instance.NappyTakeONSound();
 					Debug.Log("left swipe");
 					StopCoroutine("StartStopFingerRight");
-					fingerRight.SetActive(value: false);
+					fingerRight.SetActive(false);
 					StartCoroutine("BabyAnimationPhaseTwo");
 				}
 			}
@@ -170,7 +170,7 @@ public class NewAnimationController : MonoBehaviour
 					SoundManager.instance.NappyTakeONSound();
 					Debug.Log("right swipe");
 					StopCoroutine("StartStopFingerLeft");
-					fingerLeft.SetActive(value: false);
+					fingerLeft.SetActive(false);
 					StartCoroutine("BabyAnimationPhaseThree");
 				}
 			}
@@ -190,15 +190,15 @@ public class NewAnimationController : MonoBehaviour
 				{
 					StartCoroutine("CharacterReset");
 				}
-				characterCollider.SetActive(value: false);
+				characterCollider.SetActive(false);
 			}
 		}
 	}
 
 	public IEnumerator BabyAnimationPhaseOne()
 	{
-		bottomCollider.SetActive(value: false);
-		fingerUp.SetActive(value: false);
+		bottomCollider.SetActive(false);
+		fingerUp.SetActive(false);
 		SoundManager.instance.NappyChangeSmallCrySound();
 		for (int i = 0; i < babyWearPhaseOne.Length; i++)
 		{
@@ -208,14 +208,14 @@ public class NewAnimationController : MonoBehaviour
 		// Short pause before the next hint and collider appear, so the next swipe cannot begin
 		// while the frames are still showing.
 		yield return new WaitForSeconds(0.5f);
-		fingerRight.SetActive(value: true);
+		fingerRight.SetActive(true);
 		StartCoroutine("StartStopFingerRight");
-		rightCollider.SetActive(value: true);
+		rightCollider.SetActive(true);
 	}
 
 	public IEnumerator BabyAnimationPhaseTwo()
 	{
-		rightCollider.SetActive(value: false);
+		rightCollider.SetActive(false);
 		SoundManager.instance.NappyChangeSmallCrySound();
 		for (int i = 0; i < babyWearPhaseTwo.Length; i++)
 		{
@@ -223,14 +223,14 @@ public class NewAnimationController : MonoBehaviour
 			thisRenderer.sprite = babyWearPhaseTwo[i];
 		}
 		yield return new WaitForSeconds(0.5f);
-		fingerLeft.SetActive(value: true);
+		fingerLeft.SetActive(true);
 		StartCoroutine("StartStopFingerLeft");
-		leftCollider.SetActive(value: true);
+		leftCollider.SetActive(true);
 	}
 
 	public IEnumerator BabyAnimationPhaseThree()
 	{
-		leftCollider.SetActive(value: false);
+		leftCollider.SetActive(false);
 		SoundManager.instance.NappyChangeSmallCrySound();
 		for (int i = 0; i < babyWearPhaseThree.Length; i++)
 		{
@@ -249,7 +249,7 @@ public class NewAnimationController : MonoBehaviour
 		// Stops the idle loop first so the two coroutines do not fight over the sprite.
 		StopCoroutine("BabyNormalAnimation");
 		SoundManager.instance.nappyChangeSmallCry_Source.Stop();
-		head.SetActive(value: false);
+		head.SetActive(false);
 		// The smile frames play twice; with an empty array the loop ends at once and only the
 		// collider and idle loop follow.
 		for (int j = 0; j < 2; j++)
@@ -260,7 +260,7 @@ public class NewAnimationController : MonoBehaviour
 				yield return new WaitForSeconds(babySmilingDelay);
 			}
 		}
-		characterCollider.SetActive(value: true);
+		characterCollider.SetActive(true);
 		StartCoroutine("BabyNormalAnimation");
 	}
 
@@ -303,11 +303,11 @@ public class NewAnimationController : MonoBehaviour
 		yield return new WaitForSeconds(1.5f);
 		StopCoroutine("BabyNormalAnimation");
 		thisRenderer.sprite = resetCharacterprite;
-		mouth_Red.SetActive(value: true);
-		characterCollider.SetActive(value: false);
+		mouth_Red.SetActive(true);
+		characterCollider.SetActive(false);
 		yield return new WaitForSeconds(0.5f);
 		SoundManager.instance.NappyChangeFartSound();
-		smokeFadeFromNappy.SetActive(value: true);
+		smokeFadeFromNappy.SetActive(true);
 		yield return new WaitForSeconds(2f);
 		Application.LoadLevel("Nappy");
 	}
@@ -317,10 +317,10 @@ public class NewAnimationController : MonoBehaviour
 		while (true)
 		{
 			yield return new WaitForSeconds(2f);
-			fingerUp.SetActive(value: true);
+			fingerUp.SetActive(true);
 			fingerUp.GetComponent<Animation>().Play("FingerSwipeUp");
 			yield return new WaitForSeconds(1f);
-			fingerUp.SetActive(value: false);
+			fingerUp.SetActive(false);
 			fingerUp.GetComponent<Animation>().Stop("FingerSwipeUp");
 		}
 	}
@@ -330,10 +330,10 @@ public class NewAnimationController : MonoBehaviour
 		while (true)
 		{
 			yield return new WaitForSeconds(2f);
-			fingerRight.SetActive(value: true);
+			fingerRight.SetActive(true);
 			fingerRight.GetComponent<Animation>().Play("FingerRight");
 			yield return new WaitForSeconds(1f);
-			fingerRight.SetActive(value: false);
+			fingerRight.SetActive(false);
 			fingerRight.GetComponent<Animation>().Stop("FingerRight");
 		}
 	}
@@ -345,10 +345,10 @@ public class NewAnimationController : MonoBehaviour
 	private IEnumerator StartStopFingerLeft()
 	{
 		yield return new WaitForSeconds(2f);
-		fingerLeft.SetActive(value: true);
+		fingerLeft.SetActive(true);
 		fingerLeft.GetComponent<Animation>().Play("FingerLeft");
 		yield return new WaitForSeconds(1f);
-		fingerLeft.SetActive(value: false);
+		fingerLeft.SetActive(false);
 		fingerLeft.GetComponent<Animation>().Stop("FingerLeft");
 		StartCoroutine("StartStopFingerLeft");
 	}

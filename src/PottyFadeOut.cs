@@ -35,11 +35,11 @@ public class PottyFadeOut : MonoBehaviour
 			// Once fully faded, the wipe tools and hint go away and the clean nappy is offered.
 			if (alpha <= 0f)
 			{
-				tissueBox.SetActive(value: false);
-				tissuePaper.SetActive(value: false);
-				TissueBoxAnimation.instanceTwo.fingerWipe.SetActive(value: false);
+				tissueBox.SetActive(false);
+				tissuePaper.SetActive(false);
+				TissueBoxAnimation.instanceTwo.fingerWipe.SetActive(false);
 				SoundManager.instance.NappyChangeNewDiaperSound();
-				cleanNappy.SetActive(value: true);
+				cleanNappy.SetActive(true);
 			}
 		}
 	}

@@ -16,8 +16,8 @@ public class SecondFingerDirection : MonoBehaviour
 	/// </summary>
 	private void OnEnable()
 	{
-		nappyClean.SetActive(value: true);
-		defaultFingerPos = base.gameObject.transform.position;
+		nappyClean.SetActive(true);
+		defaultFingerPos = gameObject.transform.position;
 		StartCoroutine("Lerping");
 	}
 
@@ -26,11 +26,11 @@ public class SecondFingerDirection : MonoBehaviour
 		// The sprite is visible only during the move, so the finger appears to slide and vanish
 		// every 2.5 s.
 		yield return new WaitForSeconds(2f);
-		base.gameObject.GetComponent<SpriteRenderer>().enabled = true;
-		iTween.MoveTo(base.gameObject, iTween.Hash("position", finalPosition, "easeType", "Linear", "time", 0.5f));
+		gameObject.GetComponent<SpriteRenderer>().enabled = true;
+		iTween.MoveTo(gameObject, iTween.Hash("position", finalPosition, "easeType", "Linear", "time", 0.5f));
 		yield return new WaitForSeconds(0.5f);
-		base.gameObject.GetComponent<SpriteRenderer>().enabled = false;
-		base.gameObject.transform.position = defaultFingerPos;
+		gameObject.GetComponent<SpriteRenderer>().enabled = false;
+		gameObject.transform.position = defaultFingerPos;
 		StartCoroutine("Lerping");
 	}
 

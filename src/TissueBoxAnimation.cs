@@ -33,16 +33,16 @@ public class TissueBoxAnimation : MonoBehaviour
 		SoundManager.instance.NappyChangeJumpoutSound();
 		// Position is captured before the move so OnDisable can put the box back for the next
 		// visit.
-		defaultPos = base.gameObject.transform.position;
-		base.GetComponent<Collider2D>().enabled = true;
+		defaultPos = gameObject.transform.position;
+		GetComponent<Collider2D>().enabled = true;
 		// "oncomplete" is invoked by name on this object, so Wiping must keep its name.
-		iTween.MoveTo(base.gameObject, iTween.Hash("position", destination, "easeType", "easeInSine", "time", 0.5f, "oncomplete", "Wiping", "oncompleteobject", base.gameObject));
+		iTween.MoveTo(gameObject, iTween.Hash("position", destination, "easeType", "easeInSine", "time", 0.5f, "oncomplete", "Wiping", "oncompleteobject", gameObject));
 	}
 
 	public void OnMouseDown()
 	{
 		GetComponent<Collider2D>().enabled = false;
-		tissueNapkin.SetActive(value: true);
+		tissueNapkin.SetActive(true);
 	}
 
 	private void Wiping()
@@ -52,7 +52,7 @@ public class TissueBoxAnimation : MonoBehaviour
 
 	private void OnDisable()
 	{
-		base.gameObject.transform.position = defaultPos;
+		gameObject.transform.position = defaultPos;
 	}
 
 	private void Start()
@@ -68,10 +68,10 @@ public class TissueBoxAnimation : MonoBehaviour
 		while (true)
 		{
 			yield return new WaitForSeconds(2f);
-			fingerWipe.SetActive(value: true);
+			fingerWipe.SetActive(true);
 			fingerWipe.GetComponent<Animation>().Play("FingerWipe");
 			yield return new WaitForSeconds(1f);
-			fingerWipe.SetActive(value: false);
+			fingerWipe.SetActive(false);
 			fingerWipe.GetComponent<Animation>().Stop("FingerWipe");
 		}
 	}

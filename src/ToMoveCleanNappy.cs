@@ -33,23 +33,23 @@ public class ToMoveCleanNappy : MonoBehaviour
 
 	private void OnEnable()
 	{
-		secondFinger.SetActive(value: true);
-		nappyPosition.SetActive(value: true);
+		secondFinger.SetActive(true);
+		nappyPosition.SetActive(true);
 		StartCoroutine("StartStopFingerPosition");
 		// Drag return point; taken on every enable so the nappy always returns to its scene
 		// position.
-		defaultPos = base.gameObject.transform.position;
-		colliderToCollide.SetActive(value: true);
-		base.gameObject.GetComponent<Collider2D>().enabled = true;
+		defaultPos = gameObject.transform.position;
+		colliderToCollide.SetActive(true);
+		gameObject.GetComponent<Collider2D>().enabled = true;
 	}
 
 	private void OnMouseDown()
 	{
-		screenPoint = Camera.main.WorldToScreenPoint(base.gameObject.transform.position);
+		screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
 		// Keeps the grab offset so the nappy does not jump to centre on the finger when dragging
 		// starts.
-		offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
-		secondFinger.SetActive(value: false);
+		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
+		secondFinger.SetActive(false);
 		StopCoroutine("StartStopFingerPosition");
 	}
 
@@ -60,7 +60,7 @@ public class ToMoveCleanNappy : MonoBehaviour
 		{
 			Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
 			Vector3 targetPosition = Camera.main.ScreenToWorldPoint(position) + offset;
-			base.transform.position = targetPosition;
+			transform.position = targetPosition;
 		}
 	}
 
@@ -68,7 +68,7 @@ public class ToMoveCleanNappy : MonoBehaviour
 	{
 		if (!isNappySelected)
 		{
-			iTween.MoveTo(base.gameObject, iTween.Hash("position", defaultPos, "easeType", "Linear", "time", 0.5f));
+			iTween.MoveTo(gameObject, iTween.Hash("position", defaultPos, "easeType", "Linear", "time", 0.5f));
 		}
 	}
 
@@ -84,15 +84,15 @@ public class ToMoveCleanNappy : MonoBehaviour
 		}
 		// Any trigger contact at all hides the hint and target marker, even a collider with
 		// another name.
-		secondFinger.SetActive(value: false);
+		secondFinger.SetActive(false);
 		StopCoroutine("StartStopFingerPosition");
-		nappyPosition.SetActive(value: false);
+		nappyPosition.SetActive(false);
 	}
 
 	public IEnumerator ChangeSprite()
 	{
 		// HeadActivation is called by iTween by name when the nappy reaches finalPos.
-		iTween.MoveTo(base.gameObject, iTween.Hash("position", finalPos, "time", 0.5f, "easeType", "easeInSine", "oncomplete", "HeadActivation", "oncompletetarget", base.gameObject));
+		iTween.MoveTo(gameObject, iTween.Hash("position", finalPos, "time", 0.5f, "easeType", "easeInSine", "oncomplete", "HeadActivation", "oncompletetarget", gameObject));
 		yield return null;
 	}
 
@@ -106,17 +106,17 @@ public class ToMoveCleanNappy : MonoBehaviour
 		// swipes stop here, so a wrong-way swipe cannot rerun a take-off step.
 		character.GetComponent<NewAnimationController>().enabled = true;
 		character.GetComponent<InputManager>().enabled = false;
-		NewAnimationController.instance.head.SetActive(value: true);
-		fingerUp.SetActive(value: true);
+		NewAnimationController.instance.head.SetActive(true);
+		fingerUp.SetActive(true);
 		NewAnimationController.instance.StartCoroutine("StartStopFingerUp");
-		colliderToCollide.SetActive(value: false);
-		base.gameObject.GetComponent<SpriteRenderer>().enabled = false;
+		colliderToCollide.SetActive(false);
+		gameObject.GetComponent<SpriteRenderer>().enabled = false;
 		// Stopped by string name on the other component; this only works if it was started by name
 		// there.
 		character.GetComponent<BabyAnimationForNappyScreen>().StopCoroutine("AnmationOnFourthTouch");
 		character.GetComponent<SpriteRenderer>().sprite = characterSpr;
 		character.GetComponent<NewAnimationController>().ActivateBottomCollider();
-		base.gameObject.GetComponent<Collider2D>().enabled = false;
+		gameObject.GetComponent<Collider2D>().enabled = false;
 	}
 
 	private IEnumerator StartStopFingerPosition()
@@ -124,10 +124,10 @@ public class ToMoveCleanNappy : MonoBehaviour
 		while (true)
 		{
 			yield return new WaitForSeconds(3f);
-			secondFinger.SetActive(value: true);
+			secondFinger.SetActive(true);
 			secondFinger.GetComponent<Animation>().Play("FingerIndicatingNappyPosition");
 			yield return new WaitForSeconds(2f);
-			secondFinger.SetActive(value: false);
+			secondFinger.SetActive(false);
 			secondFinger.GetComponent<Animation>().Stop("FingerIndicatingNappyPosition");
 		}
 	}

@@ -22,14 +22,14 @@ public class ToMoveNappy : MonoBehaviour
 
 	private void OnEnable()
 	{
-		defaultPos = base.gameObject.transform.position;
+		defaultPos = gameObject.transform.position;
 		isNappyInBin = false;
 	}
 
 	private void OnMouseDown()
 	{
-		screenPoint = Camera.main.WorldToScreenPoint(base.gameObject.transform.position);
-		offset = base.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
+		screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
+		offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 	}
 
 	private void OnMouseDrag()
@@ -37,7 +37,7 @@ public class ToMoveNappy : MonoBehaviour
 		if (!isNappyInBin)
 		{
 			Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-			base.transform.position = Camera.main.ScreenToWorldPoint(position) + offset;
+			transform.position = Camera.main.ScreenToWorldPoint(position) + offset;
 		}
 	}
 
@@ -45,7 +45,7 @@ public class ToMoveNappy : MonoBehaviour
 	{
 		if (!isNappyInBin)
 		{
-			iTween.MoveTo(base.gameObject, iTween.Hash("position", defaultPos, "easeType", "Linear", "time", 0.5f));
+			iTween.MoveTo(gameObject, iTween.Hash("position", defaultPos, "easeType", "Linear", "time", 0.5f));
 		}
 	}
 
@@ -55,8 +55,8 @@ public class ToMoveNappy : MonoBehaviour
 		{
 			isNappyInBin = true;
 			SoundManager.instance.NappyToTrashSound();
-			tissueBox.SetActive(value: true);
-			base.gameObject.SetActive(value: false);
+			tissueBox.SetActive(true);
+			gameObject.SetActive(false);
 		}
 	}
 }
