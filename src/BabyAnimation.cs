@@ -267,7 +267,7 @@ public class BabyAnimation : MonoBehaviour {
                         SoundManager.instance.FeedSceneStomachFullSound();
                         // The heart is spawned at a fixed world point with a 270° X rotation;
                         // storeHeart keeps only the latest copy.
-                        storeHeart =Instantiate(heart, new Vector3(0, -2.07f, 0), Quaternion.Euler(new Vector3(270, 0, 0))) as GameObject;
+                        storeHeart =Instantiate(heart, new Vector3(0, -2.07f, 0), Quaternion.Euler(new Vector3(270, 0, 0)));
                         MilkBottleMove.instance.gameObject.GetComponent<Collider2D>().enabled = false;
                     }
                     

@@ -27,7 +27,7 @@ public class BabyFoodFadeOut : MonoBehaviour {
         {
             controlBabyFood = false;
             SoundManager.instance.FeedSceneCleanMouthSound();
-            storeHeart=Instantiate(heart, new Vector3(0, -2.07f, 0), Quaternion.Euler(new Vector3(270, 0, 0))) as GameObject;
+            storeHeart=Instantiate(heart, new Vector3(0, -2.07f, 0), Quaternion.Euler(new Vector3(270, 0, 0)));
             GetComponent<Collider2D>().enabled = false;
         }
 

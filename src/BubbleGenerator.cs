@@ -25,7 +25,7 @@ public class BubbleGenerator : MonoBehaviour
 	{
 		while (!controlBubbleGenerator)
 		{
-			GameObject newBubble = Instantiate(bubble, transform.position, Quaternion.identity) as GameObject;
+			GameObject newBubble = Instantiate(bubble, transform.position, Quaternion.identity);
 			newBubble.transform.parent = transform;
 			newBubble.transform.localPosition = bubblePosition;
 			storeBubbleList.Add(newBubble);

@@ -231,7 +231,7 @@ public class ForkMove : MonoBehaviour
 	public IEnumerator HeartInstantiateDelay()
 	{
 		yield return new WaitForSeconds (1.2f);
-		storeHeart = Instantiate (heart, new Vector3 (0, -2.07f, 0), Quaternion.Euler (new Vector3 (270, 0, 0))) as GameObject;
+		storeHeart = Instantiate (heart, new Vector3 (0, -2.07f, 0), Quaternion.Euler (new Vector3 (270, 0, 0)));
 
     }
 }

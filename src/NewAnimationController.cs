@@ -240,7 +240,7 @@ public class NewAnimationController : MonoBehaviour
 		yield return new WaitForSeconds(0.1f);
 		SoundManager.instance.NappyHeartSound();
 		// Heart spawns at a fixed world position independent of this object's transform.
-		UnityEngine.Object.Instantiate(heart, new Vector3(0.05f, -0.1f, 1f), Quaternion.identity);
+		Instantiate(heart, new Vector3(0.05f, -0.1f, 1f), Quaternion.identity);
 		StartCoroutine("BabySmilingAnimation");
 	}
 

@@ -23,7 +23,7 @@ public class TissueMove : MonoBehaviour {
 			hit = Physics2D.Raycast (Camera.main.ScreenToWorldPoint (Input.mousePosition) ,Vector2.zero);
 			if (hit.collider != null&& hit.collider.gameObject.name == "Tissue_Box") {
 				storetissuePaper = Instantiate (tissuePaper, transform.position,
-					Quaternion.identity) as GameObject;
+					Quaternion.identity);
 				storetissuePaper.transform.localScale = new Vector3 (0.5f, 0.5f, 0f);
 				storetissuePaper.GetComponent<SpriteRenderer>().sortingOrder = 10;
 				tissueBack = false;
