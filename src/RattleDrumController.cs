@@ -203,7 +203,7 @@ public class RattleDrumController : MonoBehaviour {
 
         SoundManager.instance.ToySceneKissSound ();
             for (int i = 0; i < characterAnimate_Phase3.Length; i++) {
-                yield return new WaitForSeconds (0.15f);
+                yield return new WaitForSeconds (PHASE_3_ANIMATION_DELAY);
                 characterGameObject.GetComponent<SpriteRenderer> ().sprite = characterAnimate_Phase3 [i];
                 // The heart appears on the fifth frame; Phase 3 needs at least five sprites or
                 // this indexing throws.
