@@ -37,7 +37,7 @@ public class PottyFadeOut : MonoBehaviour
 			{
 				tissueBox.SetActive(false);
 				tissuePaper.SetActive(false);
-				TissueBoxAnimation.instanceTwo.fingerWipe.SetActive(false);
+				TissueBoxAnimation.instance.fingerWipe.SetActive(false);
 				SoundManager.instance.NappyChangeNewDiaperSound();
 				cleanNappy.SetActive(true);
 			}

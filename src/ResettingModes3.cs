@@ -110,7 +110,7 @@ public class ResettingModes3 : MonoBehaviour
             if (hit.collider != null && hit.collider.tag == "props" && hit.collider.name == this.name)
             {
                 // Clearing dragToy makes the next box press show the on-drag version again.
-                SurpriseBoxController.instanceOne.dragToy = false;
+                SurpriseBoxController.instance.dragToy = false;
  
 
                 ActiveFront();

@@ -101,7 +101,7 @@ public class ResettingModes4 : MonoBehaviour {
 
 			if (hit.collider != null) {
 				if (hit.collider.tag == "props" && hit.collider.name == gameObject.name) {
-					SurpriseBoxController.instanceOne.dragToy = false;
+					SurpriseBoxController.instance.dragToy = false;
 					ActiveFront ();
 					OnDisable ();
 					BoxReset ();

@@ -13,7 +13,7 @@ public class SurpriseBoxController : MonoBehaviour
     /// Set in Awake, so it holds whichever instance woke last; the reset script reaches this box
     /// through it.
     /// </summary>
-    public static SurpriseBoxController instanceOne;
+    public static SurpriseBoxController instance;
 
     RaycastHit2D hit;
     Transform toDrag;
@@ -38,7 +38,7 @@ public class SurpriseBoxController : MonoBehaviour
 
     private void Awake()
     {
-        instanceOne = this;
+        instance = this;
     }
 
     /// <summary>

@@ -11,7 +11,7 @@ public class TissueBoxAnimation : MonoBehaviour
 	/// <summary>
 	/// Static handle PottyFadeOut uses to hide fingerWipe when cleaning completes.
 	/// </summary>
-	public static TissueBoxAnimation instanceTwo;
+	public static TissueBoxAnimation instance;
 
 	private Vector3 defaultPos;
 
@@ -25,7 +25,7 @@ public class TissueBoxAnimation : MonoBehaviour
 
 	private void Awake()
 	{
-		instanceTwo = this;
+		instance = this;
 	}
 
 	private void OnEnable()

@@ -92,7 +92,7 @@ public class ToyTests : WorldTest
     public void T3_SurpriseBoxLandsOpensAndShowsTheSeededSurprise()
     {
         Scenes.Open("Toy");
-        SurpriseBoxController box = SurpriseBoxController.instanceOne;
+        SurpriseBoxController box = SurpriseBoxController.instance;
         Player.Seed(SeedFor(4));
         Player.Drag(Box, new Vector2(-2, 2));
         Player.Run(0.5f);
@@ -207,7 +207,7 @@ public class ToyTests : WorldTest
             Assert.Equal((Vector3)Box, At("SurpriseBox"));
             Assert.Equal((Vector3)Rattle, At("RattleDrum"));
             Assert.Equal((Vector3)Gun, At("BubbleGun"));
-            Assert.False(SurpriseBoxController.instanceOne.controlDragging);
+            Assert.False(SurpriseBoxController.instance.controlDragging);
             // The rattle's stopped routines never bring its heart.
             Player.Run(3f);
             Assert.False(Shown("RattleHeart"));
