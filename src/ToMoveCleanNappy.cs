@@ -59,8 +59,7 @@ public class ToMoveCleanNappy : MonoBehaviour
 		if (!isNappySelected)
 		{
 			Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z);
-			Vector3 targetPosition = Camera.main.ScreenToWorldPoint(position) + offset;
-			transform.position = targetPosition;
+			transform.position = Camera.main.ScreenToWorldPoint(position) + offset;
 		}
 	}
 
